@@ -9,16 +9,16 @@ namespace BugSplatMac_Main {
         const string LIBOBJC_DYLIB = "/usr/lib/libobjc.dylib";
 
         [DllImport (LIBOBJC_DYLIB, EntryPoint="objc_msgSend")]
-        public extern static IntPtr IntPtr_objc_msgSend (IntPtr receiever, IntPtr selector);
+        public extern static IntPtr IntPtr_objc_msgSend (IntPtr receiver, IntPtr selector);
 
         [DllImport (LIBOBJC_DYLIB, EntryPoint="objc_msgSendSuper")]
-        public extern static IntPtr IntPtr_objc_msgSendSuper (IntPtr receiever, IntPtr selector);
+        public extern static IntPtr IntPtr_objc_msgSendSuper (IntPtr receiver, IntPtr selector);
 
         [DllImport (LIBOBJC_DYLIB, EntryPoint="objc_msgSend")]
-        public extern static IntPtr IntPtr_objc_msgSend_IntPtr (IntPtr receiever, IntPtr selector, IntPtr arg1);
+        public extern static IntPtr IntPtr_objc_msgSend_IntPtr (IntPtr receiver, IntPtr selector, IntPtr arg1);
 
         [DllImport (LIBOBJC_DYLIB, EntryPoint="objc_msgSendSuper")]
-        public extern static IntPtr IntPtr_objc_msgSendSuper_IntPtr (IntPtr receiever, IntPtr selector, IntPtr arg1);
+        public extern static IntPtr IntPtr_objc_msgSendSuper_IntPtr (IntPtr receiver, IntPtr selector, IntPtr arg1);
 
         [DllImport (LIBOBJC_DYLIB, EntryPoint="objc_msgSend")]
         public extern static IntPtr IntPtr_objc_msgSend_IntPtr_IntPtr_IntPtr (IntPtr receiver, IntPtr selector, IntPtr arg1, IntPtr arg2, IntPtr arg3);
